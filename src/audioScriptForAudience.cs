@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Crowd audio plays only when music is not muted.
+/// </summary>
+public class audioScriptForAudience : MonoBehaviour 
+{
+
+	// Use this for initialization
+	void Start () 
+	{
+		bool musicBool = PlayerPrefsX.GetBool("music");
+		if(musicBool == false)
+			this.gameObject.audio.Play();
+
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	
+	}
+}
