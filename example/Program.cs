@@ -72,10 +72,13 @@ static GameObject Active(string name)
 	return GameObject.Find(name) ?? throw new Exception("no active object " + name);
 }
 
-// One line: name, active or not, tag, place, and the text, sprite, animation and audio it has.
+// One line: name, active or not, tag, place, where it faces when turned, and the text, sprite,
+// animation and audio it has.
 static string Show(GameObject g)
 {
 	string s = g.name + ": " + (g.activeInHierarchy ? "active" : "inactive") + ", tag " + g.tag + ", at " + g.transform.position;
+	if (g.transform.forward.ToString() != "(0, 0, 1)")
+		s += ", facing " + g.transform.forward;
 	Text text = g.GetComponent<Text>();
 	TextMesh mesh = g.GetComponent<TextMesh>();
 	Image image = g.GetComponent<Image>();

@@ -98,6 +98,8 @@ namespace UnityEngine
 					objects.RemoveAll(g => Within(g.transform, (GameObject)o));
 			}
 			destroyed.Clear();
+			if (Application.pending >= 0)
+				Load();
 		}
 
 		static bool Within(Transform t, GameObject ancestor)
@@ -190,7 +192,7 @@ namespace UnityEngine
 			scenes.Add((name, build));
 		}
 
-		// Loads before the next frame.
+		// Loads at the end of the frame.
 		public static void LoadLevel(string name)
 		{
 			int index = scenes.FindIndex(s => s.name == name);
