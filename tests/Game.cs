@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 
 // Starts the example, as a player does, with a prefs file, and types the commands.
 static class Game
@@ -21,7 +22,7 @@ static class Game
 			WorkingDirectory = Path.GetDirectoryName(typeof(Game).Assembly.Location)
 		};
 		using Process host = Process.Start(start);
-		var output = host.StandardOutput.ReadToEndAsync();
+		Task<string> output = host.StandardOutput.ReadToEndAsync();
 		host.StandardInput.Write(string.Join("\n", commands) + "\n");
 		host.StandardInput.Close();
 		host.WaitForExit();
