@@ -72,6 +72,8 @@ public class DialoguesEventListener : MonoBehaviour {
 	
 	public void nextClicked(){
 		Music.playButtonSound (clickSound);
+		HurdleCrossCheck.counter = 0;
+		HurldeCollision.counter = 0;
 		// Levels advance in a fixed chain GamePlay, scene2 to scene5, then wrap back to GamePlay;
 		// a locked next level leaves the player where they are.
 		string scene = PlayerPrefs.GetString("Scene");

@@ -1,6 +1,10 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class Music : MonoBehaviour {
+	// The sources that disableAllSounds paused; only these play again.
+	private static List<AudioSource> pausedSounds = new List<AudioSource>();
+
 	public static void playBackgroundMusic(GameObject music){
 		// The stored "music" flag is true when muted; every method here acts only while it is
 		// false.
@@ -29,6 +33,8 @@ public class Music : MonoBehaviour {
 		if (!isMusicOn) {
 			AudioSource[] sounds = FindObjectsOfType<AudioSource> ();
 			for (int i = 0; i < sounds.Length; i++) {
+				if(sounds[i].isPlaying)
+					pausedSounds.Add(sounds[i]);
 				sounds[i].Pause();
 			}
 		}
@@ -39,10 +45,10 @@ public class Music : MonoBehaviour {
 		if (!isMusicOn) {
 			AudioSource[] sounds = FindObjectsOfType<AudioSource> ();
 			for (int i = 0; i < sounds.Length; i++) {
-				// Starts every source in the scene, including ones that were silent before
-				// pausing.
-				sounds[i].Play();
+				if(pausedSounds.Contains(sounds[i]))
+					sounds[i].Play();
 			}
+			pausedSounds.Clear();
 		}
 	}
 }

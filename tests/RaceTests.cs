@@ -77,8 +77,10 @@ public class RaceTests
 	public void NextLevelFollowsTheChainUnlessLocked()
 	{
 		string prefs = Game.Prefs();
-		string output = Game.PlayWith(prefs, Race("GamePlay", "DialoguesEventListener nextClicked", "show Player", "move Player 5 0 5", "DialoguesEventListener nextClicked", "show Player"));
+		string output = Game.PlayWith(prefs, Race("GamePlay", "wait 2", "DialoguesEventListener nextClicked", "show Player", "move Player 0 0 30", "wait 0.02", "show HurdlesMissed",
+			"move Player 5 0 5", "DialoguesEventListener nextClicked", "show Player"));
 		Assert.Contains("Player: active, tag Player, at (0, 0, 0)", output);
+		Assert.Contains("text \"1\"", Game.Shown(output, "HurdlesMissed"));
 		Assert.Contains("at (5, 0, 5)", Game.Shown(output, "Player"));
 		Assert.Contains("string Scene scene2", File.ReadAllText(prefs));
 	}
@@ -187,12 +189,12 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void MusicPausesAndPlaysEverySound()
+	public void MusicPausesAndPlaysAgainWhatWasPlaying()
 	{
 		string output = Game.Play(Race("GamePlay", "Music disableAllSounds", "show Crowd", "show Player", "Music enableAllSounds", "show Crowd", "show Player", "show HurdleCollide"));
 		Assert.Contains("Crowd: active, tag Untagged, at (0, 0, 0), audio stopped", output);
 		Assert.Contains("audio playing", Game.Shown(output, "Crowd"));
 		Assert.Contains("audio playing", Game.Shown(output, "Player"));
-		Assert.Contains("audio playing", Game.Shown(output, "HurdleCollide"));
+		Assert.Contains("audio stopped", Game.Shown(output, "HurdleCollide"));
 	}
 }
