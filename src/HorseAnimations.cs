@@ -9,8 +9,7 @@ public class HorseAnimations : MonoBehaviour {
 	/// When the "music" pref is false, the horse plays its own sounds instead.
 	/// </summary>
 	void Awake () {
-		bool musicEnabled = PlayerPrefsX.GetBool("music");
-		if (!musicEnabled) {
+		if (!PlayerPrefsX.GetBool("music")) {
 			audio.clip = breath;
 			audio.Play();
 		}
@@ -46,8 +45,8 @@ public class HorseAnimations : MonoBehaviour {
 	/// </summary>
 	IEnumerator animationstart()
 	{
-		bool musicEnabled = PlayerPrefsX.GetBool("music");
-		if (!musicEnabled) {
+		bool isMuted = PlayerPrefsX.GetBool("music");
+		if (!isMuted) {
 			audio.clip = breath;
 			audio.Play();
 		}
@@ -55,12 +54,12 @@ public class HorseAnimations : MonoBehaviour {
 		// throws.
 		yield return new WaitForSeconds(animation["Idle03"].length);
 		animation.CrossFade("Idle02");
-		if (!musicEnabled) {
+		if (!isMuted) {
 			audio.clip = rub;
 			audio.Play();
 		}
 		yield return new WaitForSeconds(animation["Idle02"].length);
-		if (!musicEnabled) {
+		if (!isMuted) {
 			audio.clip = snort;
 			audio.Play();
 		}
@@ -72,19 +71,19 @@ public class HorseAnimations : MonoBehaviour {
 	
 	IEnumerator animationstartsecond()
 	{
-		bool musicEnabled = PlayerPrefsX.GetBool("music");
-		if (!musicEnabled) {
+		bool isMuted = PlayerPrefsX.GetBool("music");
+		if (!isMuted) {
 			audio.clip = snort;
 			audio.Play();
 		}
 		yield return new WaitForSeconds(animation["Idlle"].length);
-		if (!musicEnabled) {
+		if (!isMuted) {
 			audio.clip = breath;
 			audio.Play();
 		}
 		animation.CrossFade("Idle01");
 		yield return new WaitForSeconds(animation["Idle01"].length);
-		if (!musicEnabled) {
+		if (!isMuted) {
 			audio.clip = rub;
 			audio.Play();
 		}
@@ -96,19 +95,19 @@ public class HorseAnimations : MonoBehaviour {
 	
 	IEnumerator animationstartthird()
 	{
-		bool musicEnabled = PlayerPrefsX.GetBool("music");
-		if (!musicEnabled) {
+		bool isMuted = PlayerPrefsX.GetBool("music");
+		if (!isMuted) {
 			audio.clip = rub;
 			audio.Play();
 		}
 		yield return new WaitForSeconds(animation["Idle02"].length);
-		if (!musicEnabled) {
+		if (!isMuted) {
 			audio.clip = breath;
 			audio.Play();
 		}
 		animation.CrossFade("Idle03");
 		yield return new WaitForSeconds(animation["Idle03"].length);
-		if (!musicEnabled) {
+		if (!isMuted) {
 			audio.clip = snort;
 			audio.Play();
 		}

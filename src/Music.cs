@@ -8,29 +8,25 @@ public class Music : MonoBehaviour {
 	public static void playBackgroundMusic(GameObject music){
 		// The stored "music" flag is true when muted; every method here acts only while it is
 		// false.
-		bool isMusicOn = PlayerPrefsX.GetBool ("music");
-		if(!isMusicOn){
+		if(!PlayerPrefsX.GetBool ("music")){
 			music.audio.Play();
 		}
 	}
 
 	public static void playButtonSound(GameObject btnClick){
-		bool isMusicOn = PlayerPrefsX.GetBool ("music");
-		if(!isMusicOn){
+		if(!PlayerPrefsX.GetBool ("music")){
 			btnClick.audio.Play();
 		}
 	}
 
 	public static void playSound(GameObject sound){
-		bool isMusicOn = PlayerPrefsX.GetBool ("music");
-		if(!isMusicOn){
+		if(!PlayerPrefsX.GetBool ("music")){
 			sound.audio.Play();
 		}
 	}
 
 	public static void disableAllSounds(){
-		bool isMusicOn = PlayerPrefsX.GetBool ("music");
-		if (!isMusicOn) {
+		if (!PlayerPrefsX.GetBool ("music")) {
 			AudioSource[] sounds = FindObjectsOfType<AudioSource> ();
 			for (int i = 0; i < sounds.Length; i++) {
 				if(sounds[i].isPlaying)
@@ -41,8 +37,7 @@ public class Music : MonoBehaviour {
 	}
 
 	public static void enableAllSounds(){
-		bool isMusicOn = PlayerPrefsX.GetBool ("music");
-		if (!isMusicOn) {
+		if (!PlayerPrefsX.GetBool ("music")) {
 			AudioSource[] sounds = FindObjectsOfType<AudioSource> ();
 			for (int i = 0; i < sounds.Length; i++) {
 				if(pausedSounds.Contains(sounds[i]))

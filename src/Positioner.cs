@@ -125,9 +125,8 @@ public class Positioner : MonoBehaviour {
 			}
 			adCount++;
 			GameObject winsound = GameObject.Find("GameWin");
-			bool music = PlayerPrefsX.GetBool("music");
 			
-			if(!music){
+			if(!PlayerPrefsX.GetBool("music")){
 				winsound.audio.Play();
 			}
 			

@@ -9,8 +9,7 @@ public class audioScriptForAudience : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		bool musicBool = PlayerPrefsX.GetBool("music");
-		if(musicBool == false)
+		if(!PlayerPrefsX.GetBool("music"))
 			this.gameObject.audio.Play();
 
 	}
