@@ -10,8 +10,7 @@ public class PlayersPositionHandler : MonoBehaviour {
 	void Update () {
 		// Ranks are rebuilt every frame from each Positioner's current lap, waypoint and distance.
 		for (int i = 0; i < PlayersLocals.Length; i++) {
-			Positioner selected = PlayersLocals[i];
-			CalculatePosition(selected);
+			CalculatePosition(PlayersLocals[i]);
 		}
 	}
 

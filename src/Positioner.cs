@@ -36,9 +36,8 @@ public class Positioner : MonoBehaviour {
 		}
 
 		// Laps show one-based: lapNumnber 0 displays "1".
-		int num = lapNumnber+1;
 		if(laps!=null){
-			laps.text = num.ToString();
+			laps.text = (lapNumnber+1).ToString();
 		}
 		currentPoint = 0;
 	}

@@ -77,7 +77,7 @@ public class UIClickListener : SelteMex.PELDERIXNetworkHandlerDelegate , SelteMe
 		// it.
 		coins.SetActive(false);
 		coinCanvas.SetActive(false);
-		coins.GetComponent<Text>().text = (System.Convert.ToInt32(PlayerPrefs.GetInt("MyTotalCoins",0))).ToString();
+		coins.GetComponent<Text>().text = PlayerPrefs.GetInt("MyTotalCoins",0).ToString();
 		
 		HurdleCrossCheck.counter = 0;	
 		HurldeCollision.counter = 0;
@@ -437,8 +437,7 @@ public class UIClickListener : SelteMex.PELDERIXNetworkHandlerDelegate , SelteMe
 		Music.playButtonSound(clickSound);
 		for (int i =0;i<buttons.Length;i++)
 		{
-			GameObject g = buttons[i];
-			g.SetActive(false);
+			buttons[i].SetActive(false);
 		}
 		mainMenuData.SetActive(false);
 		raceTrack.SetActive(true);
@@ -542,8 +541,7 @@ public class UIClickListener : SelteMex.PELDERIXNetworkHandlerDelegate , SelteMe
 		
 			for (int i =0;i<buttons.Length;i++)
 			{
-				GameObject g = buttons[i];
-				g.SetActive(true);
+				buttons[i].SetActive(true);
 			}
 			mainMenuData.SetActive(true);
 			raceTrack.SetActive(false);
@@ -590,8 +588,7 @@ public class UIClickListener : SelteMex.PELDERIXNetworkHandlerDelegate , SelteMe
 		logo.SetActive(true);
 		for(int i=0;i<buttons.Length;i++)
 		{	
-			GameObject btn = buttons[i];
-			btn.SetActive(true);
+			buttons[i].SetActive(true);
 		}
 		RateUsListener.GetComponent<RateUsEventListener>().hideRateUs();
 	}
@@ -603,8 +600,7 @@ public class UIClickListener : SelteMex.PELDERIXNetworkHandlerDelegate , SelteMe
 		bar.SetActive(false);
 		for(int i=0;i<buttons.Length;i++)
 		{	
-			GameObject btn = buttons[i];
-			btn.SetActive(false);
+			buttons[i].SetActive(false);
 		}
 		RateUsListener.GetComponent<RateUsEventListener>().showRateUs();
 	}
@@ -642,7 +638,7 @@ public class UIClickListener : SelteMex.PELDERIXNetworkHandlerDelegate , SelteMe
 	{
 		int coinCount = PlayerPrefs.GetInt("MyTotalCoins") + 500 ;
 		PlayerPrefs.SetInt("MyTotalCoins",coinCount);
-		coins.GetComponent<Text>().text = (System.Convert.ToInt32(PlayerPrefs.GetInt("MyTotalCoins",0))).ToString();
+		coins.GetComponent<Text>().text = PlayerPrefs.GetInt("MyTotalCoins",0).ToString();
 	}
 
 	/// <summary>

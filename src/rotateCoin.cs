@@ -59,8 +59,7 @@ public class rotateCoin : MonoBehaviour
 						
 			// The score multiplier depends on the track that was loaded, e.g. 3 coins on "scene3"
 			// store 300; an unknown scene name leaves the total unchanged.
-			string scenes = PlayerPrefs.GetString("Scene");
-						switch (scenes) {
+						switch (PlayerPrefs.GetString("Scene")) {
 						case "GamePlay":
 							
 							calculation =counter*40;
