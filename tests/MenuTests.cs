@@ -2,7 +2,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Main menu jobs 1 to 11, and the rules they rest on.
+// The main menu, and the rules it rests on.
 public class MenuTests
 {
 	static int Count(string output, string text)

@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-// Race jobs 12 to 20, and the rules they rest on.
+// The race scenes, and the rules they rest on.
 public class RaceTests
 {
 	static readonly string[] Waypoints = { "0 0 60", "0 0 120", "60 0 120", "120 0 120", "120 0 60", "120 0 0", "60 0 0", "0 0 0" };
